@@ -129,6 +129,7 @@ namespace WebAdManger0
 			DataGrid dg=(DataGrid)source;
 			dg.Columns[2].Visible=false;
 			dg.EditItemIndex=-1;
+			dg.Columns[3].Visible=true;
 			LoadAd();
 		}
 	}
