@@ -60,6 +60,7 @@ namespace WebAdManger0
 			this.DgrdAd.Load += new System.EventHandler(this.DgrdAd_Load);
 			this.DgrdAd.SelectedIndexChanged += new System.EventHandler(this.DgrdAd_SelectedIndexChanged);
 			this.btnNewAd.Click += new System.EventHandler(this.btnNewAd_Click);
+			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -112,6 +113,11 @@ namespace WebAdManger0
 			dr["NavigateUrl"] =txtNavigateUrl.Text ;
 			WebAd.Tables[0].Rows.Add(dr);
 			LoadAd();
+		}
+
+		private void btnSave_Click(object sender, System.EventArgs e)
+		{
+			WebAd.WriteXml(Page.MapPath("")+"\\Ad.xml");
 		}
 
 		private void DgrdAd_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
