@@ -26,7 +26,7 @@ namespace WebAdManger0
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//在此处放置用户代码以初始化页面
-			if(!Page.IsPostBack)
+			if(!Page.IsPostBack && (WebAd==null || WebAd.Tables.Count==0))
 			{
 				WebAd=new DataSet();
 				try
@@ -93,6 +93,11 @@ namespace WebAdManger0
 
 		private void btnNewAd_Click(object sender, System.EventArgs e)
 		{
+			if(WebAd.Tables.Count==0)
+			{
+				Info.Text="数据初始化失败";
+				return;
+			}
 			DataRow dr=WebAd.Tables[0].NewRow();
 			if(txtImpressions.Text.Trim() !="")
 			{
